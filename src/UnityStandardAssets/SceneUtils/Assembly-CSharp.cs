@@ -792,3 +792,10 @@ public class EnergyDisplay : UnityEngine.MonoBehaviour
 		energyDisplay.text = string.Empty + PlayerHealth.Health;
 	}
 }
+public class PauseMenu : UnityEngine.MonoBehaviour
+{
+	public void MenuOff()
+	{
+		base.gameObject.SetActive(false);
+	}
+}
