@@ -19,6 +19,34 @@ public abstract class Stage
         Engine.Step(0.02f);
     }
 
+    // A hand as the player holds it: a WeaponSwitcher whose children are its weapons.
+    protected static GameObject Hand(WeaponSwitcher.Hand side = WeaponSwitcher.Hand.Right)
+    {
+        var hand = new GameObject("Hand") { tag = "switcher" };
+        hand.AddComponent<WeaponSwitcher>().hand = side;
+        return hand;
+    }
+
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        var child = new GameObject(name);
+        child.transform.parent = parent.transform;
+        return child;
+    }
+
+    // A projectile prefab, kept under an inactive holder.
+    protected static GameObject Pellet(Projectile.ProjectileType type)
+    {
+        var holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        GameObject pellet = Child(holder, "Pellet");
+        pellet.tag = "projectile";
+        pellet.AddComponent<Rigidbody>();
+        pellet.AddComponent<SphereCollider>();
+        pellet.AddComponent<Projectile>().pType = type;
+        return pellet;
+    }
+
     protected static void Frames(int count, float deltaTime = 0.02f)
     {
         for (int i = 0; i < count; i++)
