@@ -65,11 +65,10 @@ public class WeaponSwitcher : MonoBehaviour
             //Checking for the switch weapon 
             if (Input.mouseScrollDelta.y > 0)
             {
-                // The wheel cycles activeWeapon over 1..weaponCount and wraps at both ends, so
-                // index 0 is never reached by scrolling.
-                if (activeWeapon >= weaponCount)
+                // The wheel cycles activeWeapon over 0..weaponCount - 1 and wraps at both ends.
+                if (activeWeapon >= weaponCount - 1)
                 {
-                    activeWeapon = 1;
+                    activeWeapon = 0;
                 }
                 else
                 {
@@ -80,9 +79,9 @@ public class WeaponSwitcher : MonoBehaviour
             }
             else if (Input.mouseScrollDelta.y < 0)
             {
-                if (activeWeapon <= 1)
+                if (activeWeapon <= 0)
                 {
-                    activeWeapon = weaponCount;
+                    activeWeapon = weaponCount - 1;
                 }
                 else
                 {
