@@ -28,9 +28,8 @@ public class Player : MonoBehaviour
         }
         else if (!Input.GetKey(KeyCode.A) && !Input.GetKey(KeyCode.D))
         {
-            // With no key held, x and y speed are set to zero, which also stops any jump or fall
-            // mid-air.
-            rb.velocity = new Vector3(0.0f, 0.0f, rb.velocity.z);
+            // With no key held, x speed is set to zero. y speed is kept, so a jump or fall goes on.
+            rb.velocity = new Vector3(0.0f, rb.velocity.y, rb.velocity.z);
         }
 
         if (Input.GetKeyDown(KeyCode.W) && !jumped)
