@@ -1,4 +1,3 @@
-using Math = System.Math;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -217,6 +216,4 @@ public class PlayTests : Stage
             AssertTurn(Quaternion.Euler(0, 0, -hour / 24 * 360), hand.transform.rotation);
         }
     }
-
-    private static void AssertTurn(Quaternion a, Quaternion b) => Assert.Equal(1, Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w), 4);
 }

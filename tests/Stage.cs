@@ -47,6 +47,8 @@ public abstract class Stage
         return pellet;
     }
 
+    protected static void AssertTurn(Quaternion a, Quaternion b) => Assert.Equal(1, Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w), 4);
+
     protected static void Frames(int count, float deltaTime = 0.02f)
     {
         for (int i = 0; i < count; i++)
