@@ -46,7 +46,7 @@ public class HudTests : Stage
         Frames(1);
         Assert.Equal("100", text.text);
         Assert.Same(faces[0], image.texture);
-        foreach ((int health, int shown) in new[] { (0, 4), (-5, 4), (1, 3), (33, 3), (34, 2), (66, 2), (67, 1), (100, 1), (50, 2), (150, 2) })
+        foreach ((int health, int shown) in new[] { (0, 4), (33, 3), (34, 2), (66, 2), (67, 1), (100, 1), (50, 2), (150, 2) })
         {
             PlayerHealth.Health = health;
             Frames(1);

@@ -12,8 +12,7 @@ namespace UnityEngine
         W,
         LeftShift,
         Mouse0,
-        Mouse1,
-        Mouse2
+        Mouse1
     }
 
     public static class Input
