@@ -21,8 +21,7 @@ public class MenuTests : Stage
     [Fact]
     public void MenuSceneLoaderMakesOneMenu()
     {
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
+        GameObject holder = Holder();
         GameObject menu = Child(holder, "Menu");
         menu.tag = "menu";
         Loaded<MenuSceneLoader>("Loader", l => l.menuUI = menu);

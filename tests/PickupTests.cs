@@ -48,8 +48,7 @@ public class PickupTests : Stage
     public void HandsPickUpCopiesOfTheirPrefabs()
     {
         GameObject hand = HandWith(WeaponSwitcher.Hand.Left, "Start");
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
+        GameObject holder = Holder();
         WeaponSwitcher switcher = hand.GetComponent<WeaponSwitcher>();
         string[] prefabs = { "Shotgun", "News", "Shoe", "Ladel", "Swatter", "Hose", "Blower", "Cane", "Broom" };
         foreach (string prefab in prefabs)
@@ -128,8 +127,7 @@ public class PickupTests : Stage
         player.AddComponent<CapsuleCollider>();
         player.AddComponent<Switchers>();
         GameObject[] hands = { HandWith(WeaponSwitcher.Hand.Left, "Start"), HandWith(WeaponSwitcher.Hand.Right, "Start") };
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
+        GameObject holder = Holder();
         GameObject shoe = Child(holder, "Shoe");
         foreach (GameObject hand in hands)
         {

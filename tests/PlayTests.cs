@@ -57,8 +57,7 @@ public class PlayTests : Stage
     // An enemy prefab under an inactive holder, copied as the spawner copies it.
     private static Enemy Visitor(float z, System.Action<Enemy> setUp = null)
     {
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
+        GameObject holder = Holder();
         GameObject prefab = Child(holder, "Visitor");
         prefab.tag = "enemy";
         prefab.AddComponent<NavMeshAgent>();
@@ -147,8 +146,7 @@ public class PlayTests : Stage
 
     private static EnemySpawner Spawner(float dayLength)
     {
-        var holder = new GameObject("Prefabs");
-        holder.SetActive(false);
+        GameObject holder = Holder();
         EnemySpawner spawner = new GameObject("Spawner").AddComponent<EnemySpawner>();
         spawner.dayLength = dayLength;
         foreach (var field in typeof(EnemySpawner).GetFields().Where(f => f.FieldType == typeof(GameObject)))

@@ -34,11 +34,18 @@ public abstract class Stage
         return child;
     }
 
-    // A projectile prefab, kept under an inactive holder.
-    protected static GameObject Pellet(Projectile.ProjectileType type)
+    // An inactive holder for prefabs, so that they never run themselves.
+    protected static GameObject Holder()
     {
         var holder = new GameObject("Prefabs");
         holder.SetActive(false);
+        return holder;
+    }
+
+    // A projectile prefab, kept under an inactive holder.
+    protected static GameObject Pellet(Projectile.ProjectileType type)
+    {
+        GameObject holder = Holder();
         GameObject pellet = Child(holder, "Pellet");
         pellet.tag = "projectile";
         pellet.AddComponent<Rigidbody>();

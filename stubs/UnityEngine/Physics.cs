@@ -135,10 +135,10 @@ namespace UnityEngine.AI
         // Walks straight toward the destination at 3.5 units a second.
         internal void Walk(float deltaTime)
         {
-            Vector3 left = destination - transform.position;
-            float stride = 3.5f * deltaTime;
             if (hasDestination)
             {
+                Vector3 left = destination - transform.position;
+                float stride = 3.5f * deltaTime;
                 transform.position += left.magnitude <= stride ? left : left.normalized * stride;
             }
         }
