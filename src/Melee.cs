@@ -63,11 +63,7 @@ public class Melee : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (swinging==true)
-        {
-            col.enabled = true;
-        }
-        else
+        if (swinging==false)
         {
             col.enabled = false;
         }
@@ -90,6 +86,8 @@ public class Melee : MonoBehaviour
                 Pull();
                 pulling = false;
                 swinging = true;
+                // The collider goes on once a swing, so a hit that turned it off leaves it off.
+                col.enabled = true;
                 // maxSwing is replaced here, giving 0.5 / 2.1 ≈ 0.238 s. The 1.1 set in Start is
                 // never used.
                 maxSwing = pullTime / 2.1f;
@@ -153,8 +151,7 @@ public class Melee : MonoBehaviour
 
     public int GetDamage()
     {
-        // Taking damage turns off the collider, so one swing deals its damage once, until the next
-        // frame turns it back on.
+        // Taking damage turns off the collider, so one swing deals its damage once.
         col.enabled = false;
         return damage;
     }

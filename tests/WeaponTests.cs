@@ -204,8 +204,9 @@ public class WeaponTests : Stage
         Frames(14);
         Assert.True(edge.enabled);
         Assert.Equal(3, melee.GetDamage());
+        Frames(1);
         Assert.False(edge.enabled);
-        Frames(12);
+        Frames(11);
         AssertLeftItsSwitcher(hand, melee);
     }
 
