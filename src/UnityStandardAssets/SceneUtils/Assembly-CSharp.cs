@@ -106,12 +106,12 @@ public class CameraSwitch : UnityEngine.MonoBehaviour
 	/// </summary>
 	public void NextCamera()
 	{
-		int num = ((m_CurrentActiveObject + 1 < objects.Length) ? (m_CurrentActiveObject + 1) : 0);
+		int nextObject = ((m_CurrentActiveObject + 1 < objects.Length) ? (m_CurrentActiveObject + 1) : 0);
 		for (int i = 0; i < objects.Length; i++)
 		{
-			objects[i].SetActive(i == num);
+			objects[i].SetActive(i == nextObject);
 		}
-		m_CurrentActiveObject = num;
+		m_CurrentActiveObject = nextObject;
 		text.text = objects[m_CurrentActiveObject].name;
 	}
 }
@@ -255,11 +255,11 @@ public class Enemy : UnityEngine.MonoBehaviour
 		if (currentHealth > 0 && !fading)
 		{
 			playerPosition = UnityEngine.GameObject.FindGameObjectWithTag("Player").transform;
-			float num = UnityEngine.Vector3.Distance(base.transform.position, playerPosition.position);
-			float num2 = UnityEngine.Vector3.Distance(base.transform.position, doorPosition.position);
+			float distanceToPlayer = UnityEngine.Vector3.Distance(base.transform.position, playerPosition.position);
+			float distanceToDoor = UnityEngine.Vector3.Distance(base.transform.position, doorPosition.position);
 			// Animals always chase the player. Bosses always head for the door. Everything else
 			// chases the player only when the player is closer than the door.
-			if ((num2 > num && !boss) || animal)
+			if ((distanceToDoor > distanceToPlayer && !boss) || animal)
 			{
 				targetPosition = playerPosition;
 			}
@@ -421,16 +421,16 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 
 	private void spawnAnimal()
 	{
-		int num = UnityEngine.Random.Range(0, 3);
-		if (num == 0)
+		int roll = UnityEngine.Random.Range(0, 3);
+		if (roll == 0)
 		{
 			UnityEngine.Object.Instantiate(ratPrefab, randomSpawnLocation());
 		}
-		if (num == 1)
+		if (roll == 1)
 		{
 			UnityEngine.Object.Instantiate(catPrefab, randomSpawnLocation());
 		}
-		if (num == 2)
+		if (roll == 2)
 		{
 			UnityEngine.Object.Instantiate(dogPrefab, randomSpawnLocation());
 		}
@@ -445,12 +445,12 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 	{
 		if (day < 5f * dayLength)
 		{
-			int num = UnityEngine.Random.Range(0, 2);
-			if (num == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
 				spawnAnimal();
 			}
-			if (num == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 			}
@@ -458,27 +458,27 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 10f * dayLength)
 		{
-			int num2 = UnityEngine.Random.Range(0, 2);
-			if (num2 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num3 = UnityEngine.Random.Range(0, 2);
-				if (num3 == 0)
+				int pick = UnityEngine.Random.Range(0, 2);
+				if (pick == 0)
 				{
 					spawnAnimal();
 				}
-				if (num3 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
 			}
-			if (num2 == 1)
+			if (roll == 1)
 			{
-				int num4 = UnityEngine.Random.Range(0, 2);
-				if (num4 == 0)
+				int pick = UnityEngine.Random.Range(0, 2);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num4 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
@@ -498,28 +498,28 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 15f * dayLength)
 		{
-			int num5 = UnityEngine.Random.Range(0, 2);
-			if (num5 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num6 = UnityEngine.Random.Range(0, 4);
-				if (num6 == 0)
+				int pick = UnityEngine.Random.Range(0, 4);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
-				if (num6 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num6 == 2)
+				if (pick == 2)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
-				if (num6 == 3)
+				if (pick == 3)
 				{
 					spawnAnimal();
 				}
 			}
-			if (num5 == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(siblingsPrefab, randomSpawnLocation());
 			}
@@ -527,32 +527,32 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 20f * dayLength)
 		{
-			int num7 = UnityEngine.Random.Range(0, 2);
-			if (num7 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num8 = UnityEngine.Random.Range(0, 5);
-				if (num8 == 0)
+				int pick = UnityEngine.Random.Range(0, 5);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
-				if (num8 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num8 == 2)
+				if (pick == 2)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
-				if (num8 == 3)
+				if (pick == 3)
 				{
 					UnityEngine.Object.Instantiate(siblingsPrefab, randomSpawnLocation());
 				}
-				if (num8 == 4)
+				if (pick == 4)
 				{
 					spawnAnimal();
 				}
 			}
-			if (num7 == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(priestPrefab, randomSpawnLocation());
 			}
@@ -566,36 +566,36 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 30f * dayLength)
 		{
-			int num9 = UnityEngine.Random.Range(0, 2);
-			if (num9 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num10 = UnityEngine.Random.Range(0, 6);
-				if (num10 == 0)
+				int pick = UnityEngine.Random.Range(0, 6);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
-				if (num10 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num10 == 2)
+				if (pick == 2)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
-				if (num10 == 3)
+				if (pick == 3)
 				{
 					UnityEngine.Object.Instantiate(siblingsPrefab, randomSpawnLocation());
 				}
-				if (num10 == 4)
+				if (pick == 4)
 				{
 					UnityEngine.Object.Instantiate(priestPrefab, randomSpawnLocation());
 				}
-				if (num10 == 5)
+				if (pick == 5)
 				{
 					spawnAnimal();
 				}
 			}
-			if (num9 == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(copPrefab, randomSpawnLocation());
 			}
@@ -609,40 +609,40 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 40f * dayLength)
 		{
-			int num11 = UnityEngine.Random.Range(0, 2);
-			if (num11 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num12 = UnityEngine.Random.Range(0, 7);
-				if (num12 == 0)
+				int pick = UnityEngine.Random.Range(0, 7);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
-				if (num12 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num12 == 2)
+				if (pick == 2)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
-				if (num12 == 3)
+				if (pick == 3)
 				{
 					UnityEngine.Object.Instantiate(siblingsPrefab, randomSpawnLocation());
 				}
-				if (num12 == 4)
+				if (pick == 4)
 				{
 					UnityEngine.Object.Instantiate(priestPrefab, randomSpawnLocation());
 				}
-				if (num12 == 5)
+				if (pick == 5)
 				{
 					UnityEngine.Object.Instantiate(copPrefab, randomSpawnLocation());
 				}
-				if (num12 == 6)
+				if (pick == 6)
 				{
 					spawnAnimal();
 				}
 			}
-			if (num11 == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(soldierPrefab, randomSpawnLocation());
 			}
@@ -656,40 +656,40 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 50f * dayLength)
 		{
-			int num13 = UnityEngine.Random.Range(0, 2);
-			if (num13 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num14 = UnityEngine.Random.Range(0, 7);
-				if (num14 == 0)
+				int pick = UnityEngine.Random.Range(0, 7);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
-				if (num14 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num14 == 2)
+				if (pick == 2)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
-				if (num14 == 3)
+				if (pick == 3)
 				{
 					UnityEngine.Object.Instantiate(siblingsPrefab, randomSpawnLocation());
 				}
-				if (num14 == 4)
+				if (pick == 4)
 				{
 					UnityEngine.Object.Instantiate(priestPrefab, randomSpawnLocation());
 				}
-				if (num14 == 5)
+				if (pick == 5)
 				{
 					UnityEngine.Object.Instantiate(copPrefab, randomSpawnLocation());
 				}
-				if (num14 == 6)
+				if (pick == 6)
 				{
 					spawnAnimal();
 				}
 			}
-			if (num13 == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(soldierPrefab, randomSpawnLocation());
 			}
@@ -703,40 +703,40 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		}
 		if (day < 100f * dayLength)
 		{
-			int num15 = UnityEngine.Random.Range(0, 2);
-			if (num15 == 0)
+			int roll = UnityEngine.Random.Range(0, 2);
+			if (roll == 0)
 			{
-				int num16 = UnityEngine.Random.Range(0, 7);
-				if (num16 == 0)
+				int pick = UnityEngine.Random.Range(0, 7);
+				if (pick == 0)
 				{
 					UnityEngine.Object.Instantiate(scoutPrefab, randomSpawnLocation());
 				}
-				if (num16 == 1)
+				if (pick == 1)
 				{
 					UnityEngine.Object.Instantiate(neighbourPrefab, randomSpawnLocation());
 				}
-				if (num16 == 2)
+				if (pick == 2)
 				{
 					UnityEngine.Object.Instantiate(postmanPrefab, randomSpawnLocation());
 				}
-				if (num16 == 3)
+				if (pick == 3)
 				{
 					UnityEngine.Object.Instantiate(siblingsPrefab, randomSpawnLocation());
 				}
-				if (num16 == 4)
+				if (pick == 4)
 				{
 					UnityEngine.Object.Instantiate(priestPrefab, randomSpawnLocation());
 				}
-				if (num16 == 5)
+				if (pick == 5)
 				{
 					UnityEngine.Object.Instantiate(copPrefab, randomSpawnLocation());
 				}
-				if (num16 == 6)
+				if (pick == 6)
 				{
 					spawnAnimal();
 				}
 			}
-			if (num15 == 1)
+			if (roll == 1)
 			{
 				UnityEngine.Object.Instantiate(soldierPrefab, randomSpawnLocation());
 			}
@@ -749,25 +749,26 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 
 	private UnityEngine.Transform randomSpawnLocation()
 	{
-		// The upper bound is exclusive, so num is 1 to 5 and the fallback below is not reached.
-		int num = UnityEngine.Random.Range(1, 6);
-		if (num == 1)
+		// The upper bound is exclusive, so spawnPoint is 1 to 5 and the fallback below is not
+		// reached.
+		int spawnPoint = UnityEngine.Random.Range(1, 6);
+		if (spawnPoint == 1)
 		{
 			return SpawnPos1.transform;
 		}
-		if (num == 2)
+		if (spawnPoint == 2)
 		{
 			return SpawnPos2.transform;
 		}
-		if (num == 3)
+		if (spawnPoint == 3)
 		{
 			return SpawnPos3.transform;
 		}
-		if (num == 4)
+		if (spawnPoint == 4)
 		{
 			return SpawnPos4.transform;
 		}
-		if (num == 5)
+		if (spawnPoint == 5)
 		{
 			return SpawnPos5.transform;
 		}
