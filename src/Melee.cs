@@ -29,9 +29,9 @@ public class Melee : MonoBehaviour
     private Quaternion startRot;
     private Collider col;
     /// <summary>
-    /// m1 mirrors the swing roll for the left hand. Right and Centre both use +1.
+    /// mirror is -1 for the left hand, flipping the swing roll. Right and Centre both use +1.
     /// </summary>
-    private int m1;
+    private int mirror;
     private bool available;
     // Start is called before the first frame update
     void Start()
@@ -49,11 +49,11 @@ public class Melee : MonoBehaviour
 
         if (hand==Hand.Left)
         {
-            m1 = -1;
+            mirror = -1;
         }
         else
         {
-            m1 = 1;
+            mirror = 1;
         }
 
         durability = startDurability;
@@ -114,7 +114,7 @@ public class Melee : MonoBehaviour
         transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, startPos.z + swingTime * 3.0f - pullTime / 2.0f);
         // Rotate adds to the current rotation each frame, so the turn builds up over the swing.
         // Reset then restores startRot.
-        transform.Rotate(swingTime * 70.0f, 0.0f, swingTime * 30.0f * m1);
+        transform.Rotate(swingTime * 70.0f, 0.0f, swingTime * 30.0f * mirror);
         transform.position = transform.position;
         transform.rotation = transform.rotation;
     }
@@ -166,12 +166,12 @@ public class Melee : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter(Collider col)
+    private void OnTriggerEnter(Collider other)
     {
-        if (col.gameObject.tag=="bad")
+        if (other.gameObject.tag=="bad")
         {
             // Knocks "bad" objects away with a fixed force. It needs a Rigidbody on them.
-            col.gameObject.GetComponent<Rigidbody>().AddForce(500,500,-500);
+            other.gameObject.GetComponent<Rigidbody>().AddForce(500,500,-500);
         }
     }
 }

@@ -30,7 +30,7 @@ public class Thrown : MonoBehaviour
     private Vector3 startPos;
     private Quaternion startRot;
     private Vector3 throwPos;
-    private int m1;
+    private int mirror;
     public AK.Wwise.Event throwSound = new AK.Wwise.Event();
     // Start is called before the first frame update
     void Start()
@@ -47,12 +47,12 @@ public class Thrown : MonoBehaviour
         if (hand == Hand.Right)
         {
             throwPos = new Vector3(0.5f, 0.5f, 1.0f);
-            m1 = 1;
+            mirror = 1;
         }
         else
         {
             throwPos = new Vector3(-0.5f, 0.5f, 1.0f);
-            m1 = -1;
+            mirror = -1;
         }
 
         durability = startDurability;
@@ -99,8 +99,8 @@ public class Thrown : MonoBehaviour
     {
         if (pullTime < maxPull)
         {
-            transform.localPosition = new Vector3(startPos.x + pullTime * m1, transform.localPosition.y, transform.localPosition.z);
-            transform.Rotate(0.0f, 0.0f, - pullTime * 10.0f * m1);
+            transform.localPosition = new Vector3(startPos.x + pullTime * mirror, transform.localPosition.y, transform.localPosition.z);
+            transform.Rotate(0.0f, 0.0f, - pullTime * 10.0f * mirror);
             transform.position = transform.position;
             transform.rotation = transform.rotation;
         }
