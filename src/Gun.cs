@@ -80,7 +80,7 @@ public class Gun : MonoBehaviour
         if ((hand==Hand.Left && Input.GetMouseButtonDown(0)) || (hand == Hand.Right && Input.GetMouseButtonDown(1)) || (hand == Hand.Centre && Input.GetKeyDown(KeyCode.F)))
         {
             pullTime = 0.0f;
-            ResetShoe();
+            ResetPose();
             Fire();
             fired = true;
             // Sounds
@@ -90,7 +90,7 @@ public class Gun : MonoBehaviour
 
     private void Fire()
     {
-        ResetShoeThrowPos();
+        MoveToThrowPos();
         // Each pellet is offset by a random amount from -1.0 to 0.9 in steps of 0.1 on x and y.
         // The offset comes from Random.Range(0, 20) / 10 - 1.
         for (int i = 0; i < pelletCount; i++)
@@ -103,7 +103,7 @@ public class Gun : MonoBehaviour
         }
         // Fire moves the weapon to throwPos so pellets spawn there, then puts it back before the
         // recoil starts.
-        ResetShoe();
+        ResetPose();
         pullTime = 0.0f;
     }
 
@@ -125,18 +125,18 @@ public class Gun : MonoBehaviour
         {
             pullTime = 0.0f;
             fired = false;
-            ResetShoe();
+            ResetPose();
             ReduceDurability();
         }
     }
 
-    private void ResetShoe()
+    private void ResetPose()
     {
         transform.localPosition = startPos;
         transform.localRotation = startRot;
     }
 
-    private void ResetShoeThrowPos()
+    private void MoveToThrowPos()
     {
         transform.localPosition = throwPos;
         transform.localRotation = Quaternion.identity;

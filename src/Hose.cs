@@ -83,7 +83,7 @@ public class Hose : MonoBehaviour
         if ((hand == Hand.Left && Input.GetMouseButtonUp(0)) || (hand == Hand.Right && Input.GetMouseButtonUp(1)) || (hand == Hand.Centre && Input.GetKeyUp(KeyCode.F)))
         {
             pullTime = 0.0f;
-            ResetShoe();
+            ResetPose();
             fired = false;
 
             if (blowType == BlowType.LeafBlower)
@@ -124,7 +124,7 @@ public class Hose : MonoBehaviour
         }
     }
 
-    private void ResetShoe()
+    private void ResetPose()
     {
         transform.localPosition = startPos;
         transform.localRotation = startRot;

@@ -83,14 +83,14 @@ public class Thrown : MonoBehaviour
 
     private void Throw()
     {
-        ResetShoeThrowPos();
+        MoveToThrowPos();
         projectile = Instantiate(projectilePublic, transform);
         projectile.transform.parent = null;
         // Force scales as pullTime × 3. For example, a 0.25 s hold throws at 0.75 × xForce, yForce
         // and zForce. A release with no hold throws with zero force.
         projectile.GetComponent<Rigidbody>().AddRelativeForce(xForce * pullTime * 3.0f, yForce * pullTime * 3.0f, zForce * pullTime * 3.0f);
         pullTime = 0.0f;
-        ResetShoe();
+        ResetPose();
         // Every throw costs durability, whatever the charge.
         ReduceDurability();
     }
@@ -106,13 +106,13 @@ public class Thrown : MonoBehaviour
         }
     }
 
-    private void ResetShoe()
+    private void ResetPose()
     {
         transform.localPosition = startPos;
         transform.localRotation = startRot;
     }
 
-    private void ResetShoeThrowPos()
+    private void MoveToThrowPos()
     {
         transform.localPosition = throwPos;
         transform.localRotation = Quaternion.identity;
