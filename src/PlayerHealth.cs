@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shared player health with no limits. The code shown here never reads or sets it.
+/// Shared player health with no limits. Enemies lower it, and EnergyDisplay and faceControl show it.
 /// </summary>
 public static class PlayerHealth
 {
